@@ -14,7 +14,7 @@ namespace TorsaRen.Ctl
         /// </summary>
         /// <param name="ctl"></param>
         /// <returns></returns>
-        public static Form GetControlParentForm(Control ctl)
+        public static Form GetControlParentForm(this Control ctl)
         {
             // Walks up the Parent chain; returns null for a null control or one not placed on a
             // form.

@@ -80,7 +80,7 @@ namespace TorsaRen.Extend
 
         }
 
-        public static String GetHexStr(String value)
+        public static String GetHexStr(this String value)
         {
             // null and "" are returned unchanged.
             if (String.IsNullOrEmpty(value)) return value;
@@ -101,7 +101,7 @@ namespace TorsaRen.Extend
                 return TBuf.ToString();
             }
         }
-        public static String HexStrToString(String HexStr)
+        public static String HexStrToString(this String HexStr)
         {
             if (String.IsNullOrEmpty(HexStr)) return HexStr;
             lock (TBuf)
@@ -126,50 +126,50 @@ namespace TorsaRen.Extend
         }
 
         ///类型 16进制字符串 转换 GetHexStr(x)=>16进制字符串
-        public static String GetHexStr(System.Drawing.Color value)
+        public static String GetHexStr(this System.Drawing.Color value)
         {
             // A Color is written as its ARGB Int32, which is 8 digits.
             return GetHexStr(value.ToArgb());
         }
-        public static String GetHexStr(bool value)
+        public static String GetHexStr(this bool value)
         {
             // Each numeric overload writes 2 digits per byte of BitConverter.GetBytes. GetHexLen
             // must return the same count.
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(char value)
+        public static String GetHexStr(this char value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(double value)
+        public static String GetHexStr(this double value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(float value)
+        public static String GetHexStr(this float value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(Int16 value)
+        public static String GetHexStr(this Int16 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(Int32 value)
+        public static String GetHexStr(this Int32 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(Int64 value)
+        public static String GetHexStr(this Int64 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(UInt16 value)
+        public static String GetHexStr(this UInt16 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(UInt32 value)
+        public static String GetHexStr(this UInt32 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(UInt64 value)
+        public static String GetHexStr(this UInt64 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
@@ -204,7 +204,7 @@ namespace TorsaRen.Extend
             HexStr = UniformHexNumStr(HexStr, 4);
             return BitConverter.ToInt16(HexStrToByteArr(HexStr), 0);
         }
-        public static Int32 HexStrToInt32(String HexStr)
+        public static Int32 HexStrToInt32(this String HexStr)
         {
             HexStr = UniformHexNumStr(HexStr, 8);
             return BitConverter.ToInt32(HexStrToByteArr(HexStr), 0);
@@ -232,52 +232,52 @@ namespace TorsaRen.Extend
 
         ///尝试从头部获取指定长度16进制字符串 转换 TryCut(ref String x,y)=>TryHexStrTo.(),
         /// 尝试删除头部获取并转换第一个指定长度16进制字符串--若异常使用默认值
-        public static int GetHexLen(System.Drawing.Color value)
+        public static int GetHexLen(this System.Drawing.Color value)
         {
             // Same width as Int32, because GetHexStr(Color) writes an Int32.
             return GetHexLen(0);
         }
-        public static int GetHexLen(bool value)
+        public static int GetHexLen(this bool value)
         {
             return 2;
         }
-        public static int GetHexLen(char value)
+        public static int GetHexLen(this char value)
         {
             return 4;
         }
-        public static int GetHexLen(double value)
+        public static int GetHexLen(this double value)
         {
             return 16;
         }
-        public static int GetHexLen(float value)
+        public static int GetHexLen(this float value)
         {
             return 8;
         }
-        public static int GetHexLen(Int16 value)
+        public static int GetHexLen(this Int16 value)
         {
             return 4;
         }
-        public static int GetHexLen(Int32 value)
+        public static int GetHexLen(this Int32 value)
         {
             return 8;
         }
-        public static int GetHexLen(Int64 value)
+        public static int GetHexLen(this Int64 value)
         {
             return 16;
         }
-        public static int GetHexLen(UInt16 value)
+        public static int GetHexLen(this UInt16 value)
         {
             return 4;
         }
-        public static int GetHexLen(UInt32 value)
+        public static int GetHexLen(this UInt32 value)
         {
             return 8;
         }
-        public static int GetHexLen(UInt64 value)
+        public static int GetHexLen(this UInt64 value)
         {
             return 16;
         }
-        public static int GetHexLen(String value)
+        public static int GetHexLen(this String value)
         {
             // Four digits per character, matching GetHexStr(String). null gives 0.
             return value == null ? 0 : value.Length * 4;

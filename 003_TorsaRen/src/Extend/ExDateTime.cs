@@ -21,20 +21,20 @@ namespace TorsaRen.Extend
         /// Weeks start on Sunday and the time of day is kept. A Wednesday (DayOfWeek 3) steps back
         /// 3 days.
         /// </summary>
-        public static System.DateTime getFirstDateOfWeek(System.DateTime dt)
+        public static System.DateTime getFirstDateOfWeek(this System.DateTime dt)
         {
             return dt.AddDays(-(int)dt.DayOfWeek);
         }
-        public static System.DateTime getLastDateOfWeek(System.DateTime dt)
+        public static System.DateTime getLastDateOfWeek(this System.DateTime dt)
         {
             return getFirstDateOfWeek(dt).AddDays(6);
         }
-        public static System.DateTime getFirstDateOfMonth(System.DateTime dt)
+        public static System.DateTime getFirstDateOfMonth(this System.DateTime dt)
         {
             // Day 17 steps back 16 days to day 1. The time of day is kept.
             return dt.AddDays(1 - dt.Day);
         }
-        public static System.DateTime getLastDateOfMonth(System.DateTime dt)
+        public static System.DateTime getLastDateOfMonth(this System.DateTime dt)
         {
             // Going to day 1 first is what keeps this right. Day 31 plus one month would clamp to
             // the 28th or 30th, and one day back would then land wrong.
@@ -42,12 +42,12 @@ namespace TorsaRen.Extend
             dt = dt.AddMonths(1);
             return dt.AddDays(-1);
         }
-        public static System.DateTime getFirstDateOfYear(System.DateTime dt)
+        public static System.DateTime getFirstDateOfYear(this System.DateTime dt)
         {
             // Unlike the week and month helpers, the year bounds drop the time of day.
             return new System.DateTime(dt.Year, 1, 1);
         }
-        public static System.DateTime getLastDateOfYear(System.DateTime dt)
+        public static System.DateTime getLastDateOfYear(this System.DateTime dt)
         {
             return new System.DateTime(dt.Year, 12, 31);
         }

@@ -33,7 +33,7 @@ namespace TorsaRen.Extend
         /// </summary>
         /// <param name="S"></param>
         /// <returns></returns>
-        public static Boolean IsNullOrEmpty(String S)
+        public static Boolean IsNullOrEmpty(this String S)
         {
             return String.IsNullOrEmpty(S);
         }
@@ -43,7 +43,7 @@ namespace TorsaRen.Extend
         /// </summary>
         /// <param name="S">源串</param>
         /// <returns>Trim的结果</returns>
-        public static String SafeTrim(String S)
+        public static String SafeTrim(this String S)
         {
             return S == null ? null : S.Trim();
         }
@@ -65,7 +65,7 @@ namespace TorsaRen.Extend
         /// <param name="Value">需要处理的整数</param>
         /// <param name="Len">需要处理的长度</param>
         /// <returns>返回定长字符串,如果长度不够用则仅返回后面的长度</returns>
-        public static string ToUniformString(object Value, Int16 Len, Char C)
+        public static string ToUniformString(this object Value, int Len, Char C)
         {
             // Null gives Len copies of C.
             if (Value == null) return new string(C, Len);
@@ -140,7 +140,7 @@ namespace TorsaRen.Extend
         /// <param name="S"></param>
         /// <param name="startIndex"></param>
         /// <returns></returns>
-        public static String SafeSubstring(String S, Int32 startIndex)
+        public static String SafeSubstring(this String S, Int32 startIndex)
         {
             return SafeSubstring(S, startIndex, S == null ? 0 : S.Length);
         }
@@ -151,7 +151,7 @@ namespace TorsaRen.Extend
         /// <param name="startIndex">开始位置</param>
         /// <param name="length">截取的长度，向后截取，不足时一直取到结尾</param>
         /// <returns>截字符串的结果</returns>
-        public static String SafeSubstring(String S, Int32 startIndex, Int32 length)
+        public static String SafeSubstring(this String S, Int32 startIndex, Int32 length)
         {
             if (S == null) S = ""; //为空时，统一为空串
             if (startIndex < 0) startIndex = 0; //负数起始位置归0

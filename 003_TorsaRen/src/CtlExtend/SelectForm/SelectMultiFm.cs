@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using TorsaRen.Framework.GridBind;
-using TorsaRen.Extend.Reflection;
 using TorsaRen.Extend;
 using TorsaRen.Framework ;
 using TorsaRen.Framework.Config;

@@ -6,31 +6,6 @@ using TorsaRen.Framework.ORM;
 namespace TorsaRen.Develop.CommDictionary
 {
 	/// <summary>
-	/// 字典结构
-	/// </summary>
-	public enum eDictStructure
-	{
-		/// <summary>
-		/// Kept first so an unassigned field, which defaults to 0, reads as Invalid.
-		/// </summary>
-		Invalid,
-		dsList,		/// <summary>少量数据，下拉选择</summary>
-		dsForm,		/// <summary>大量数据，弹出窗体查询并选择</summary>
-		dsTree		/// <summary>树结构</summary>
-	}
-
-	/// <summary>
-	/// 字典性质
-	/// </summary>
-	public enum eDictNature
-	{
-		Invalid,
-		dtSystem,	/// <summary>系统内置的，用户不可维护值</summary>
-		dtMust,		/// <summary>必须的，值由用户维护</summary>
-		dtUser		/// <summary>用户自定义的</summary>
-	}
-
-	/// <summary>
 	/// 字典描述
 	/// </summary>
 	[OrmEntity( TableName = "TDictionaryDepict" , Title = "字典管理" )]

@@ -33,6 +33,10 @@ namespace TorsaRen.Extend.Collections
         {
             throw new Exception("数组包装而来,不能RemoveAt.");
         }
+        public int IndexOf(T item)
+        {
+            return Array.IndexOf(Value, item);
+        }
         public T this[int index]
         {
             get
@@ -53,6 +57,10 @@ namespace TorsaRen.Extend.Collections
         public void Clear()
         {
             throw new Exception("数组包装而来,不能Clear.");
+        }
+        public bool Contains(T item)
+        {
+            return IndexOf(item) >= 0;
         }
         /// <summary>
         /// The target must have room for Count items from arrayIndex on. Otherwise

@@ -23,7 +23,7 @@ namespace TorsaRen.Extend.Extend
         /// </summary>
         /// <param name="Value"></param>
         /// <param name="comparison"></param>
-        public static void Sort<T>(IList<T> Value, Comparison<T> comparison) where T : class
+        public static void Sort<T>(this IList<T> Value, Comparison<T> comparison) where T : class
         {
             if (Value == null || Value.Count == 0) return;
             if (Value is List<T>)
@@ -42,7 +42,7 @@ namespace TorsaRen.Extend.Extend
                 }
             }
         }
-        public static T[] ToArray<T>(IList<T> SValue)
+        public static T[] ToArray<T>(this IList<T> SValue)
         {
             if (SValue == null) return new T[0];
             T[] Values = new T[SValue.Count];
@@ -168,7 +168,7 @@ namespace TorsaRen.Extend.Extend
         /// A shallow copy: a new List holding the same element references, empty when the source is
         /// null.
         /// </summary>
-        public static IList<T> GetCopy<T>(IList<T> s) 
+        public static IList<T> GetCopy<T>(this IList<T> s) 
         {
             IList<T> t = new List<T>();
             ExIList.Append(s, t);

@@ -205,35 +205,6 @@ namespace TorsaRen.Framework.CommWhere {
 		#endregion
 	}
 	#endregion
-	#region -IWhereRem-
-	public interface IWhereRem {
-		IList<WhereListRemItem> Query(string key);
-		void Save(string key, WhereListRemItem value);
-		void Delete(string key, string name);
-
-		void SetDefault(string key, string name);
-	}
-	#endregion
-	#region -UsrListRemItem-
-	public class WhereListRemItem {
-		private string _Name;
-		private bool _IsDefault;
-		private WhereList _Where;
-
-		public string Name {
-			get { return _Name; }
-			set { _Name = value; }
-		}
-		public bool IsDefault {
-			get { return _IsDefault; }
-			set { _IsDefault = value; }
-		}
-		public WhereList Where {
-			get { return _Where; }
-			set { _Where = value; }
-		}
-	}
-	#endregion
 	#endregion
 	#region ------------------------------选中条件------------------------------  
 	#region -WhereAtom->1个选中条件-
@@ -269,8 +240,8 @@ namespace TorsaRen.Framework.CommWhere {
 		public WhereAtomBoolean() : base() { }
 		public WhereAtomBoolean(string bind, bool value) : base() {
 			Bind = bind;
-			// true becomes Equal and false becomes NotEqual. Invalid is never produced here.
-			Compare = (value ? eBooleanCompare.Equal : eBooleanCompare.NotEqual);
+			// true becomes True and false becomes False. Invalid is never produced here.
+			Compare = (value ? eBooleanCompare.True : eBooleanCompare.False);
 		}
 
 		public override bool Enabled {

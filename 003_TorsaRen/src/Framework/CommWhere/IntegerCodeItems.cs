@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 
 using TorsaRen.Extend;
 using TorsaRen.Extend.Collections;
-using TorsaRen.Extend.Reflection;
 
 namespace TorsaRen.Framework.CommWhere
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using TorsaRen.Extend;
 using TorsaRen.Extend.Collections;
-using TorsaRen.Extend.Reflection;
 
 namespace TorsaRen.Framework.CommWhere
 {
