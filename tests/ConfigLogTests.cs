@@ -37,6 +37,30 @@ public class ConfigLogTests
     }
 
     [Fact]
+    public void IniSettingsKeepValuesPlainAndEncoded()
+    {
+        string file = TempFile(".ini");
+        var plain = new ConfigIni(file, false);
+        Assert.True(plain.WriteString("Server", "Url", "http://localhost/a"));
+        Assert.True(plain.WriteString("Server", "Url", "http://localhost/b"));
+        Assert.True(plain.WriteString("Other", "Url", "x"));
+        Assert.Equal(3, plain.ReadInt32("Server", "Port", 3));
+        var coded = new ConfigIni(file, true);
+        Assert.True(coded.WriteString("密", "键", "值 1"));
+
+        var again = new ConfigIni(file, false);
+        Assert.Equal("http://localhost/b", again.ReadString("server", "url"));
+        Assert.Equal("x", again.ReadString("Other", "Url"));
+        Assert.Equal(3, again.ReadInt32("Server", "Port", 9));
+        Assert.Null(again.ReadString("Server", "None"));
+        Assert.Equal("def", again.ReadString("Server", "None", "def"));
+        Assert.Equal("def", again.ReadString("Server", "None"));
+        Assert.Equal("值 1", new ConfigIni(file, true).ReadString("密", "键"));
+        Assert.DoesNotContain("值", File.ReadAllText(file));
+        Assert.False(again.WriteString("Server", "Long", new string('x', cConfig.MaxValueLen + 1)));
+    }
+
+    [Fact]
     public void AppConfigSectionsKeepValues()
     {
         string section = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);

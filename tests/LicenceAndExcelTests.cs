@@ -4,8 +4,6 @@ using EvteNia;
 using quavemex;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class LicenceTests
 {
     // The key file that HardInfo keeps beside the system folder.
@@ -48,5 +46,23 @@ public class ExcelTests
         // The stand-in is no COM object, so the closing ReleaseComObject refuses it.
         Assert.Throws<ArgumentException>(() => ToExcel.ArrayToExcel(data, file));
         Assert.Equal(new[] { "名称\t数量", "苹果\t3", "梨\t12" }, File.ReadAllLines(file));
+    }
+}
+
+public class MachineCodeTests
+{
+    static readonly string KeyFile = Environment.SystemDirectory + "\\mspkvip.key";
+
+    [Fact]
+    public void MachineCodeIsStableAndOnlyItsOwnCodeRegisters()
+    {
+        string code = HardInfo.getMNum();
+        Assert.Equal(24, code.Length);
+        Assert.Equal(code, HardInfo.getMNum());
+
+        byte[] before = File.Exists(KeyFile) ? File.ReadAllBytes(KeyFile) : null;
+        Assert.False(HardInfo.Reg("AAAAAAAAAAAAAAAAAAAAAAAA"));
+        Assert.False(HardInfo.Reg(code));
+        Assert.Equal(before, File.Exists(KeyFile) ? File.ReadAllBytes(KeyFile) : null);
     }
 }
