@@ -253,6 +253,9 @@ namespace TorsaRen.Framework.GridBind
             else
                 BindingList = new ExBindingList<T>(dataSource);
             grid.DataSource = BindingList;
+            // The grid may generate its columns again for the new list (Mono does), so the
+            // declared titles, widths and order are applied again.
+            InitColumns();
 
             if (columnCfg != null)
                 SetDisplayCfg(columnCfg);
