@@ -3,25 +3,22 @@ using System.Linq;
 using System.Windows.Forms;
 
 /// <summary>
-/// Answers the modal dialogs that the code under test opens: the first one gets the answer,
-/// any left open after five seconds is closed, so no test waits on a dialog.
+/// Answers the modal dialogs that the code under test opens: each answer in turn goes to the
+/// dialog on top, and a dialog left open once the answers are used up is closed after two
+/// seconds, so no test waits on a dialog.
 /// </summary>
 static class Dialogs
 {
-    public static void Answer(Action<Form> answer, Action show)
+    public static void Answer(Action show, params Action<Form>[] answers)
     {
         var timer = new Timer { Interval = 50 };
-        bool answered = false;
-        int ticks = 0;
+        int next = 0, idle = 0;
         timer.Tick += (s, e) =>
         {
-            ticks++;
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            {
-                if (!f.Modal || !f.Visible) continue;
-                if (!answered) { answered = true; answer(f); }
-                else if (ticks > 100) f.Close();
-            }
+            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (top == null) return;
+            if (next < answers.Length) { idle = 0; answers[next++](top); }
+            else if (++idle > 40) top.Close();
         };
         timer.Start();
         try { show(); }
@@ -30,6 +27,32 @@ static class Dialogs
 
     public static void Close(Action show)
     {
-        Answer(f => f.Close(), show);
+        Answer(show, f => f.Close());
+    }
+
+    public static void Click(Form f, string text)
+    {
+        foreach (Control c in All(f))
+        {
+            if (c is Button && c.Text == text) { ((Button)c).PerformClick(); return; }
+            if (c is ToolStrip)
+                foreach (ToolStripItem i in ((ToolStrip)c).Items)
+                    if (i.Text == text) { i.PerformClick(); return; }
+        }
+        throw new ArgumentException("no " + text + " on " + f.Text);
+    }
+
+    public static T Find<T>(Form f, string name) where T : Control
+    {
+        return (T)f.Controls.Find(name, true).Single();
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> All(Control c)
+    {
+        foreach (Control x in c.Controls)
+        {
+            yield return x;
+            foreach (Control y in All(x)) yield return y;
+        }
     }
 }

@@ -118,11 +118,11 @@ public class GridTests
             Assert.Equal(1, saved.Frozen);
 
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
-            Dialogs.Answer(f =>
+            Dialogs.Answer(() => Assert.Throws<ArgumentException>(() => Click(grid, "导出数据到Excel")), f =>
             {
                 f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = file;
-                f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            }, () => Assert.Throws<ArgumentException>(() => Click(grid, "导出数据到Excel")));
+                Dialogs.Click(f, "Save");
+            });
             Assert.Equal(new[] { "是否显示\t表格的列名", "True\ta", "True\tb" }, File.ReadAllLines(file));
         }
         using (Form fm = NewForm(out grid))
@@ -133,7 +133,7 @@ public class GridTests
             Assert.Equal(150, grid.Columns["HeaderText"].Width);
             Assert.True(grid.Columns["Visible"].Frozen);
 
-            Dialogs.Answer(f =>
+            Dialogs.Answer(() => Click(grid, "定制显示的列"), f =>
             {
                 var custom = (ColumnCustomFm)f;
                 ColumnCfgMng v = custom.Value;
@@ -141,7 +141,7 @@ public class GridTests
                 v.Single(c => c.DataPropertyName == "Visible").Visible = false;
                 custom.Value = v;
                 custom.DialogResult = DialogResult.OK;
-            }, () => Click(grid, "定制显示的列"));
+            });
             Assert.Equal(new[] { "表格的列名", "Width" }, Shown(grid));
 
             Dialogs.Close(() => Click(grid, "恢复默认状态"));
@@ -156,31 +156,30 @@ public class GridTests
     {
         var values = new List<string> { "北京", "上海", "广州" };
         string picked = null;
-        Dialogs.Answer(f => f.AcceptButton.PerformClick(), () => picked = SelectForm.SelectSingleString("城市", "名称", values, null, "上海"));
+        Dialogs.Answer(() => picked = SelectForm.SelectSingleString("城市", "名称", values, null, "上海"), f => Dialogs.Click(f, "确定"));
         Assert.Equal("上海", picked);
         Dialogs.Close(() => picked = SelectForm.SelectSingleString(values));
         Assert.Null(picked);
 
         var rows = Rows("a", "b", "c");
         ColumnCfg one = null;
-        Dialogs.Answer(f =>
+        Dialogs.Answer(() => one = SelectForm.SelectSingle("选列", rows, null, rows[0]), f =>
         {
-            f.Controls.OfType<DataGridView>().Single().Rows[2].Selected = true;
-            f.Controls.OfType<DataGridView>().Single().CurrentCell = f.Controls.OfType<DataGridView>().Single().Rows[2].Cells[0];
-            f.AcceptButton.PerformClick();
-        }, () => one = SelectForm.SelectSingle("选列", rows, null, rows[0]));
+            var g = Dialogs.Find<DataGridView>(f, "Grid");
+            g.CurrentCell = g.Rows[2].Cells[0];
+            Dialogs.Click(f, "确定");
+        });
         Assert.Same(rows[2], one);
 
         IList<ColumnCfg> many = null;
-        Dialogs.Answer(f => f.AcceptButton.PerformClick(), () => many = SelectForm.SelectMulti("选列", rows, null, new List<ColumnCfg> { rows[0], rows[2] }));
+        Dialogs.Answer(() => many = SelectForm.SelectMulti("选列", rows, null, new List<ColumnCfg> { rows[0], rows[2] }), f => Dialogs.Click(f, "确定"));
         Assert.Equal(new[] { rows[0], rows[2] }, many);
-        Dialogs.Answer(f =>
+        Dialogs.Answer(() => many = SelectForm.SelectMulti(rows), f =>
         {
-            f.Controls.OfType<DataGridView>().Single().Focus();
             f.GetType().GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(f, new object[] { new KeyEventArgs(Keys.A | Keys.Control) });
-            f.AcceptButton.PerformClick();
-        }, () => many = SelectForm.SelectMulti(rows));
+            Dialogs.Click(f, "确定");
+        });
         Assert.Equal(rows, many);
         Dialogs.Close(() => many = SelectForm.SelectMulti(rows));
         Assert.Null(many);

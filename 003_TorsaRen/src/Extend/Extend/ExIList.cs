@@ -102,7 +102,7 @@ namespace TorsaRen.Extend.Extend
         /// <typeparam name="T"></typeparam>
         /// <param name="SValue"></param>
         /// <param name="TValue"></param>
-        public static void Append<T>(IList<T> SValue, IList<T> TValue)
+        public static void Append<T>(this IList<T> SValue, IList<T> TValue)
         {
             if (SValue == null || SValue.Count == 0) return;
             foreach (T value in SValue)
