@@ -13,16 +13,33 @@ static class Dialogs
     {
         var timer = new Timer { Interval = 50 };
         int next = 0, idle = 0;
+        bool pending = false;
+        Exception failed = null;
         timer.Tick += (s, e) =>
         {
             Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (top == null) return;
-            if (next < answers.Length) { idle = 0; answers[next++](top); }
-            else if (++idle > 40) top.Close();
+            if (top == null || pending) return;
+            if (failed == null && next < answers.Length)
+            {
+                idle = 0;
+                pending = true;
+                Action<Form> answer = answers[next++];
+                // The answer runs from the message loop, not inside this tick, so a dialog that
+                // it opens in turn is answered by later ticks. A failed answer closes its dialog
+                // and fails the test once the dialog is gone.
+                top.BeginInvoke((Action)(() =>
+                {
+                    pending = false;
+                    try { answer(top); }
+                    catch (Exception x) { failed = x; top.Close(); }
+                }));
+            }
+            else if (failed != null || ++idle > 40) top.Close();
         };
         timer.Start();
         try { show(); }
         finally { timer.Dispose(); }
+        if (failed != null) throw new Exception("answer " + next + " failed", failed);
     }
 
     public static void Close(Action show)
