@@ -1,18 +1,18 @@
-using System.Windows.Forms;
+using TorsaRen.CtlExtend.SelectForm;
 
 namespace TorsaRen.Framework.GridBind
 {
     /// <summary>
     /// 定制表格显示的列
     /// </summary>
-    public partial class ColumnCustomFm : Form
+    public class ColumnCustomFm : SelectBaseFm
     {
         private ColumnCfgMng value = new ColumnCfgMng();
         private ExGridViewBind<ColumnCfg> Bind;
 
         public ColumnCustomFm()
         {
-            InitializeComponent();
+            this.Text = "定制显示的列";
             Bind = new ExGridViewBind<ColumnCfg>(Grid, new ColumnPropertyMng<ColumnCfg>().GetColumnProperties());
         }
 
