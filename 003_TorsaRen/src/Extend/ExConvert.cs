@@ -283,7 +283,7 @@ namespace TorsaRen.Extend
         /// <param name="provider">提供区域性特定的格式信息的对象</param>
         /// <param name="defValue">类型转换失败的默认值</param>
         /// <returns>与value等效的布尔值,如果类型转换失败则使用默认值</returns>
-        public static bool TryToBoolean(this string value, IFormatProvider provider, bool defValue)
+        public static bool TryToBoolean(string value, IFormatProvider provider, bool defValue)
         {
             try
             {
@@ -2330,7 +2330,7 @@ namespace TorsaRen.Extend
         /// <param name="provider">提供区域性特定的格式信息的对象</param>
         /// <param name="defValue">类型转换失败的32位有符号整数</param>
         /// <returns>如果类型转换失败则返回默认值,否则返回value中的值</returns>
-        public static int TryToInt32(this string value, IFormatProvider provider, int defValue)
+        public static int TryToInt32(string value, IFormatProvider provider, int defValue)
         {
             try
             {
@@ -2347,7 +2347,7 @@ namespace TorsaRen.Extend
         /// <param name="fromBase">value中的数字基，它必须是 2、8、10 或 16。</param>
         /// <param name="defValue">类型转换失败的32位有符号整数</param>
         /// <returns>如果类型转换失败则返回默认值,否则返回value中的值</returns>
-        public static int TryToInt32(this string value, int fromBase, int defValue)
+        public static int TryToInt32(string value, int fromBase, int defValue)
         {
             try
             {
@@ -2625,7 +2625,7 @@ namespace TorsaRen.Extend
         /// <param name="provider">提供区域性特定的格式信息的对象</param>
         /// <param name="defValue">类型转换失败的64位有符号整数</param>
         /// <returns>如果类型转换失败则返回默认值,否则返回value中的值</returns>
-        public static long TryToInt64(this string value, IFormatProvider provider, long defValue)
+        public static long TryToInt64(string value, IFormatProvider provider, long defValue)
         {
             try
             {
@@ -2642,7 +2642,7 @@ namespace TorsaRen.Extend
         /// <param name="fromBase">value中的数字基，它必须是 2、8、10 或 16。</param>
         /// <param name="defValue">类型转换失败的64位有符号整数</param>
         /// <returns>如果类型转换失败则返回默认值,否则返回value中的值</returns>
-        public static long TryToInt64(this string value, int fromBase, long defValue)
+        public static long TryToInt64(string value, int fromBase, long defValue)
         {
             try
             {

@@ -126,30 +126,30 @@ namespace TorsaRen.Extend
         }
 
         ///类型 16进制字符串 转换 GetHexStr(x)=>16进制字符串
-        public static String GetHexStr(this System.Drawing.Color value)
+        public static String GetHexStr(System.Drawing.Color value)
         {
             // A Color is written as its ARGB Int32, which is 8 digits.
             return GetHexStr(value.ToArgb());
         }
-        public static String GetHexStr(this bool value)
+        public static String GetHexStr(bool value)
         {
             // Each numeric overload writes 2 digits per byte of BitConverter.GetBytes. GetHexLen
             // must return the same count.
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(this char value)
+        public static String GetHexStr(char value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(this double value)
+        public static String GetHexStr(double value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(this float value)
+        public static String GetHexStr(float value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(this Int16 value)
+        public static String GetHexStr(Int16 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
@@ -157,19 +157,19 @@ namespace TorsaRen.Extend
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(this Int64 value)
+        public static String GetHexStr(Int64 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(this UInt16 value)
+        public static String GetHexStr(UInt16 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(this UInt32 value)
+        public static String GetHexStr(UInt32 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
-        public static String GetHexStr(this UInt64 value)
+        public static String GetHexStr(UInt64 value)
         {
             return ByteArrToHexStr(BitConverter.GetBytes(value));
         }
@@ -232,28 +232,28 @@ namespace TorsaRen.Extend
 
         ///尝试从头部获取指定长度16进制字符串 转换 TryCut(ref String x,y)=>TryHexStrTo.(),
         /// 尝试删除头部获取并转换第一个指定长度16进制字符串--若异常使用默认值
-        public static int GetHexLen(this System.Drawing.Color value)
+        public static int GetHexLen(System.Drawing.Color value)
         {
             // Same width as Int32, because GetHexStr(Color) writes an Int32.
             return GetHexLen(0);
         }
-        public static int GetHexLen(this bool value)
+        public static int GetHexLen(bool value)
         {
             return 2;
         }
-        public static int GetHexLen(this char value)
+        public static int GetHexLen(char value)
         {
             return 4;
         }
-        public static int GetHexLen(this double value)
+        public static int GetHexLen(double value)
         {
             return 16;
         }
-        public static int GetHexLen(this float value)
+        public static int GetHexLen(float value)
         {
             return 8;
         }
-        public static int GetHexLen(this Int16 value)
+        public static int GetHexLen(Int16 value)
         {
             return 4;
         }
@@ -261,23 +261,23 @@ namespace TorsaRen.Extend
         {
             return 8;
         }
-        public static int GetHexLen(this Int64 value)
+        public static int GetHexLen(Int64 value)
         {
             return 16;
         }
-        public static int GetHexLen(this UInt16 value)
+        public static int GetHexLen(UInt16 value)
         {
             return 4;
         }
-        public static int GetHexLen(this UInt32 value)
+        public static int GetHexLen(UInt32 value)
         {
             return 8;
         }
-        public static int GetHexLen(this UInt64 value)
+        public static int GetHexLen(UInt64 value)
         {
             return 16;
         }
-        public static int GetHexLen(this String value)
+        public static int GetHexLen(String value)
         {
             // Four digits per character, matching GetHexStr(String). null gives 0.
             return value == null ? 0 : value.Length * 4;

@@ -140,7 +140,7 @@ namespace TorsaRen.Extend
         /// <param name="S"></param>
         /// <param name="startIndex"></param>
         /// <returns></returns>
-        public static String SafeSubstring(this String S, Int32 startIndex)
+        public static String SafeSubstring(String S, Int32 startIndex)
         {
             return SafeSubstring(S, startIndex, S == null ? 0 : S.Length);
         }
