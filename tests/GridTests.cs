@@ -26,7 +26,7 @@ public class GridTests
         return names.Select(n => new ColumnCfg { HeaderText = n, DataPropertyName = n, Visible = true, Width = 80 }).ToList();
     }
 
-    static string[] Shown(DataGridView grid)
+    internal static string[] Shown(DataGridView grid)
     {
         return grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText).ToArray();
     }
@@ -136,6 +136,9 @@ public class GridTests
             Dialogs.Answer(() => Click(grid, "定制显示的列"), f =>
             {
                 var custom = (ColumnCustomFm)f;
+                var shown = Dialogs.Find<DataGridView>(f, "Grid");
+                Assert.Equal(new[] { "是否显示", "表格的列名" }, Shown(shown));
+                Assert.True(shown.Columns["HeaderText"].ReadOnly);
                 ColumnCfgMng v = custom.Value;
                 v.Single(c => c.DataPropertyName == "Width").Visible = true;
                 v.Single(c => c.DataPropertyName == "Visible").Visible = false;

@@ -1,3 +1,4 @@
+using System;
 using TorsaRen.CtlExtend.SelectForm;
 
 namespace TorsaRen.Framework.GridBind
@@ -13,7 +14,7 @@ namespace TorsaRen.Framework.GridBind
         public ColumnCustomFm()
         {
             this.Text = "定制显示的列";
-            Bind = new ExGridViewBind<ColumnCfg>(Grid, new ColumnPropertyMng<ColumnCfg>().GetColumnProperties());
+            this.Load += new EventHandler(ColumnCustomFm_Load);
         }
 
         /// <summary>
@@ -29,8 +30,16 @@ namespace TorsaRen.Framework.GridBind
             set
             {
                 this.value = value;
-                Bind.Binding(value);
+                // 窗体加载前只保存，加载时再绑定
+                if (Bind != null)
+                    Bind.Binding(value);
             }
+        }
+
+        private void ColumnCustomFm_Load(object sender, EventArgs e)
+        {
+            Bind = new ExGridViewBind<ColumnCfg>(Grid, new ColumnPropertyMng<ColumnCfg>().GetColumnProperties());
+            Bind.Binding(value);
         }
     }
 }
