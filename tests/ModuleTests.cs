@@ -74,6 +74,8 @@ public class ModuleTests
         {
             fm.Show();
             Assert.EndsWith("--开发人员", fm.Text);
+            Assert.Equal(new[] { "字典性质", "功能模块", "类别名称", "类别标识", "数据结构", "允许缓冲", "版本" },
+                GridTests.Shown(Dialogs.Find<DataGridView>(fm, "grid")));
             Dialogs.Answer(() => Dialogs.Click(fm, "新增"), FillDepict("系统内置的，用户不可维护值", null, "Color", "颜色"));
             Assert.Equal("颜色", mng.GetCollect().Single().KindDescription);
             Assert.Equal(eDictNature.Fixed, mng.GetCollect().Single().Nature);
@@ -210,6 +212,7 @@ public class ModuleTests
         }, f =>
         {
             Assert.Equal("新增调查项目", f.Text);
+            Assert.Equal(new[] { "在使用中", "待选项名称", "缺省为选中" }, GridTests.Shown(Dialogs.Find<DataGridView>(f, "MainGrid")));
             Dialogs.Find<TextBox>(f, "NameTb").Text = " 喜欢的颜色 ";
             Dialogs.Find<CheckBox>(f, "IsCheckBoxCb").Checked = false;
             // Mono's grid fails to add a list row while its own new-row line is current.

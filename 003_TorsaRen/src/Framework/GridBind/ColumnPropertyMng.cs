@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using TorsaRen.Framework.ORM;
 
 namespace TorsaRen.Framework.GridBind
 {
@@ -10,7 +11,7 @@ namespace TorsaRen.Framework.GridBind
     public class ColumnPropertyMng<T>
     {
         /// <summary>
-        /// 标有ColumnProperty的属性，按属性定义的顺序
+        /// 标有ColumnProperty或带Title的Orm特性的属性，按属性定义的顺序
         /// </summary>
         public IList<ColumnProperty> GetColumnProperties()
         {
@@ -24,7 +25,7 @@ namespace TorsaRen.Framework.GridBind
         }
 
         /// <summary>
-        /// 指定的属性，按给出的顺序；没有标ColumnProperty的属性以属性名为标题
+        /// 指定的属性，按给出的顺序；没有标ColumnProperty的属性以Orm特性的Title为标题，再没有则以属性名为标题
         /// </summary>
         public IList<ColumnProperty> GetColumnProperties(params string[] properties)
         {
@@ -44,7 +45,12 @@ namespace TorsaRen.Framework.GridBind
         private ColumnProperty GetColumnProperty(PropertyInfo pi)
         {
             ColumnProperty[] attrs = (ColumnProperty[])pi.GetCustomAttributes(typeof(ColumnProperty), true);
-            if (attrs.Length == 0) return null;
+            if (attrs.Length == 0)
+            {
+                OrmPropertyAttribute[] orms = (OrmPropertyAttribute[])pi.GetCustomAttributes(typeof(OrmPropertyAttribute), true);
+                if (orms.Length == 0 || string.IsNullOrEmpty(orms[0].Title)) return null;
+                return new ColumnProperty() { PropertyName = pi.Name, Title = orms[0].Title };
+            }
             attrs[0].PropertyName = pi.Name;
             if (string.IsNullOrEmpty(attrs[0].Title)) attrs[0].Title = pi.Name;
             return attrs[0];
