@@ -85,6 +85,15 @@ public class WhereTests
         {
             var label = new Label();
             fm.Controls.AddRange(new Control[] { yes, text, ints, codes, label });
+            fm.Show();
+            // Mono scales the designer's sizes by its font when the form is shown, so every
+            // control is measured against WhereBoolean, which places its combo itself.
+            ComboBox placed = yes.Controls.OfType<ComboBox>().Single();
+            foreach (Control where in new Control[] { text, ints, codes })
+            {
+                Assert.Equal(yes.Height, where.Height);
+                Assert.Equal(placed.Location, where.Controls.OfType<ComboBox>().Single().Location);
+            }
             yes.Value = new WhereAtomBoolean("Valid", false);
             text.Value = new WhereAtomString("Sex", "男");
             WhereList fromForm = WhereList.GetFromControl((object)label);

@@ -16,8 +16,11 @@ namespace TorsaRen.Framework.CommWhere
         {
             this.cbCompare = new System.Windows.Forms.ComboBox();
             this.cbCompare.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbCompare.Location = new System.Drawing.Point(88, 2);
             this.cbCompare.Name = "cbCompare";
+            this.cbCompare.Size = new System.Drawing.Size(80, 20);
             this.Controls.Add(this.cbCompare);
+            this.Size = new System.Drawing.Size(175, 25);
         }
 
         /// <summary>
