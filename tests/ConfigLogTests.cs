@@ -33,6 +33,12 @@ public class ConfigLogTests
             Assert.Equal(5, again.ReadInt64("窗体", "高度", 5));
             Assert.Equal("abc", again.ReadString("窗体", "高度"));
             Assert.False(again.WriteString("窗体", "长", new string('x', cConfig.MaxValueLen + 1)));
+
+            // A key named like a later section, and names an XML name cannot hold as they are.
+            again.WriteString("主 窗体", "工具栏", "1");
+            again.WriteString("工具栏", "位置", "2");
+            Assert.Null(new ConfigXML(file, encode).ReadString("主 窗体", "位置"));
+            Assert.Equal("2", new ConfigXML(file, encode).ReadString("工具栏", "位置"));
         }
     }
 

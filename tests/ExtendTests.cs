@@ -58,6 +58,7 @@ public class ExtendTests
         Assert.Equal("a", ExString.Cut(ref s, ";"));
         Assert.Equal("b", ExString.Cut(ref s, ";"));
         Assert.Null(s);
+        Assert.Equal("", ExString.Cut(ref s, 4));
         Assert.Equal("00042", 42.ToUniformString(5, '0'));
         Assert.Equal(new[] { "x", "y" }, ExString.StringToList(ExString.ListToString(new[] { "x", "y" }, ','), ','));
 
@@ -68,6 +69,7 @@ public class ExtendTests
         Assert.Equal(new[] { "a,1", "b" }, coded.StrToList(coded.ListToStr(new[] { "a,1", "b" })));
         var ints = new ExBuildListWithSplt<int>(';');
         Assert.Equal(new[] { 3, -4 }, ints.StrToList(ints.ListToStr(new[] { 3, -4 })));
+        Assert.Empty(ints.StrToList(ints.ListToStr(new int[0])));
         Assert.Equal(new long[] { 1, long.MaxValue }, ExBuildListWithHexChar.HexStrToInt64List(ExBuildListWithHexChar.GetHexStr(new long[] { 1, long.MaxValue })));
     }
 
@@ -118,6 +120,10 @@ public class ExtendTests
         animals.Add(new Dog { Name = "y" });
         Assert.Equal(2, dogs.Count);
         Assert.Throws<InvalidCastException>(() => animals.Add(new Animal()));
+        // The non-generic view converts as the generic one does.
+        IList asDogs = new GIListTypeChange<Animal, Dog>(new List<Animal> { new Animal() });
+        Assert.Throws<InvalidCastException>(() => asDogs[0]);
+        Assert.Throws<InvalidCastException>(() => { foreach (object o in asDogs) { } });
         IList plain = GIListToIList.GetIList<Dog>(dogs);
         Assert.Equal(1, plain.IndexOf(dogs[1]));
         var up = new ExUpcastList<Animal, Dog>();
@@ -152,6 +158,16 @@ public class ExtendTests
     [System.Xml.Serialization.XmlRoot("Item")]
     public class Dst { public int Id { get; set; } public string Name { get; set; } public int Size { get; set; } }
 
+    public class Indexed { public int Id { get; set; } public string this[int i] { get { return "x"; } } }
+    public class FixedId { public int Id { get { return 7; } } public string Name { get; set; } }
+
+    public enum Shade { Red, Blue }
+    public enum RemoteShade { Blue, Red }
+    public class Node { public Shade Shade { get; set; } public Leaf Leaf { get; set; } public string Tag { get { return "n"; } } }
+    public class Leaf { public Node Node { get; set; } public string Name { get; set; } public string Kind { get; set; } }
+    public class RemoteNode { public RemoteShade Shade { get; set; } public RemoteLeaf Leaf { get; set; } public string Tag { get; set; } }
+    public class RemoteLeaf { public RemoteNode Node { get; set; } public string Name { get; set; } public string Kind { get { return "r"; } } }
+
     [Fact]
     public void CopyingAndMapping()
     {
@@ -161,6 +177,12 @@ public class ExtendTests
         Assert.Equal("1n9", d.Id + d.Name + d.Size);
         Assert.True(clone.CompProperty(new Src { Id = 1, Name = "n" }, d));
         Assert.False(clone.CompProperty(new Src { Id = 2, Name = "n" }, d));
+        var indexed = new Indexed();
+        clone.CopyProperty(new Indexed { Id = 3 }, indexed);
+        Assert.Equal(3, indexed.Id);
+        var f = new FixedId();
+        clone.CopyProperty(new Src { Id = 1, Name = "m" }, f);
+        Assert.Equal("7m", f.Id + f.Name);
 
         Dst ws = ExWS.WSConver<Src, Dst>(new Src { Id = 3, Name = "w", Size = 4 });
         Assert.Equal("3w4", ws.Id + ws.Name + ws.Size);
@@ -169,6 +191,15 @@ public class ExtendTests
         LRTestP2 p = WSLocalRemoteTest.Test();
         Assert.Equal(1234, p.P1);
         Assert.Equal("2345", p.P2.S2);
+
+        // Classes that refer to each other, enums of two types, and properties with only a getter.
+        var lr = new WSLocalRemote();
+        RemoteNode r = lr.Convert<Node, RemoteNode>(new Node { Shade = Shade.Blue, Leaf = new Leaf { Name = "叶", Kind = "k" } });
+        Assert.Equal(RemoteShade.Blue, r.Shade);
+        Assert.Equal("叶n", r.Leaf.Name + r.Tag);
+        var back = (Node)lr.Convert(r);
+        Assert.Equal(Shade.Blue, back.Shade);
+        Assert.Equal("叶", back.Leaf.Name);
     }
 
     [Fact]

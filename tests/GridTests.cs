@@ -116,6 +116,10 @@ public class GridTests
             Assert.Equal(new[] { "Visible", "HeaderText", "Width" }, saved.Select(c => c.DataPropertyName));
             Assert.Equal(new[] { true, true, false }, saved.Select(c => c.Visible));
             Assert.Equal(1, saved.Frozen);
+            ColumnCfgMng copy = saved.Clone();
+            copy.RemoveAt(0);
+            Assert.Equal(new[] { "Visible", "HeaderText", "Width" }, saved.Select(c => c.DataPropertyName));
+            Assert.Equal(1, copy.Frozen);
 
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
             Dialogs.Answer(() => Assert.Throws<ArgumentException>(() => Click(grid, "导出数据到Excel")), f =>

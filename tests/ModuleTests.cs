@@ -285,6 +285,13 @@ public class ModuleTests
             Assert.Equal("10:2:;20:4:", shown());
             items[0].Controls.OfType<CheckBox>().First().Checked = true;
             Assert.Equal("10:1:;10:2:;20:4:", shown());
+
+            uc.Value = null;
+            Assert.Equal("10:2:;20:3:", shown());
+            // A hidden control, as on a tab page not shown, still takes and gives the answers.
+            uc.Hide();
+            uc.Value = new List<AttributeValue> { new AttributeValue { AttributeId = 10, Append = "紫" }, new AttributeValue { AttributeId = 20, ItemId = 4 } };
+            Assert.Equal("10:2:;10:0:紫;20:4:", shown());
         }
         Assert.Null(new AttributeEditUc().Value);
     }

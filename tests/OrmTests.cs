@@ -68,6 +68,39 @@ public class OrmTests
         Assert.Equal(0, orm.GetCount());
     }
 
+    [OrmEntity(TableName = "TPayment")]
+    public class Payment
+    {
+        [OrmPK] public long Id { get; set; }
+        [OrmValue] public DateTime Paid { get; set; }
+        [OrmValue] public decimal Amount { get; set; }
+    }
+
+    [Fact]
+    public void DateKindsTakeWholeDaysAndDecimalsAnyCulture()
+    {
+        var orm = new OrmPlanar<Payment>(NewDb());
+        orm.TryCreateTable();
+        orm.Add(new Payment { Paid = DateTime.Now.Date.AddHours(10), Amount = 1.5m });
+        orm.Add(new Payment { Paid = DateTime.Now.Date.AddDays(-1).AddHours(23), Amount = 2m });
+        orm.Add(new Payment { Paid = new DateTime(DateTime.Now.Year - 1, 12, 31, 12, 0, 0), Amount = 3m });
+        Func<eTimeCompareKind, decimal> paid = kind => orm.Query(new WhereAtomDate { Bind = "Paid", CompareKind = kind }).Sum(p => p.Amount);
+        Assert.Equal(1.5m, paid(eTimeCompareKind.Today));
+        Assert.Equal(2m, paid(eTimeCompareKind.Yesterday));
+        Assert.Equal(3m, paid(eTimeCompareKind.LastYear));
+
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(1.5m, orm.Query(new WhereAtomDecimal { Bind = "Amount", Compare = eValueCompare.Equal, CompareValueLow = 1.5m }).Single().Amount);
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
     [Fact]
     public void ConditionsOnMissingPropertiesAreRefused()
     {

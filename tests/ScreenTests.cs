@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using TorsaRen.CtlExtend;
 using TorsaRen.CtlExtend.DataEdit;
@@ -113,11 +114,25 @@ public class ScreenTests
         Assert.Equal(1, ud.Minute);
         Assert.Equal(30, ud.Second);
         Assert.True(raised > 0);
+        Assert.False(ud.Modified);
+        var boxes = ud.Controls.OfType<NumericUpDown>().ToDictionary(b => b.Name);
+        boxes["udMinute"].Value = 2;
         Assert.True(ud.Modified);
+        ud.Milliseconds = 90500;
+        Assert.Equal(90000, ud.Milliseconds);
+        Assert.False(ud.Modified);
+        ud.Milliseconds = 5000;
+        boxes["udSecond"].Value = -1;
+        Assert.Equal(1000, ud.Milliseconds);
         ud.Milliseconds = 200;
         Assert.Equal(1000, ud.Milliseconds);
         ud.Orientation = Orientation.Vertical;
         Assert.Equal(Orientation.Vertical, ud.Orientation);
+    }
+
+    class MouseCrystal : CrystalButton
+    {
+        public void Enter() { OnMouseEnter(EventArgs.Empty); }
     }
 
     [Fact]
@@ -126,7 +141,7 @@ public class ScreenTests
         using (var fm = new Form())
         {
             var xp = new WinxpButton { Text = "确定", Size = new Size(80, 30) };
-            var crystal = new CrystalButton { Text = "取消", Size = new Size(100, 40), Top = 40 };
+            var crystal = new MouseCrystal { Text = "取消", Size = new Size(100, 40), Top = 40 };
             fm.Controls.Add(xp);
             fm.Controls.Add(crystal);
             fm.Show();
@@ -136,7 +151,14 @@ public class ScreenTests
                 Assert.NotEqual(bmp.GetPixel(0, 0).ToArgb(), bmp.GetPixel(40, 15).ToArgb());
             }
             using (var bmp = new Bitmap(100, 40))
+            {
                 crystal.DrawToBitmap(bmp, new Rectangle(0, 0, 100, 40));
+                Color idle = bmp.GetPixel(50, 22);
+                // Hovering paints the body light grey.
+                crystal.Enter();
+                crystal.DrawToBitmap(bmp, new Rectangle(0, 0, 100, 40));
+                Assert.NotEqual(idle, bmp.GetPixel(50, 22));
+            }
             // The crystal button cuts itself to its rounded shape when it paints.
             Assert.NotNull(crystal.Region);
             fm.Close();

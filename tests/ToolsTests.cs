@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using TorsaRen.Ctl;
@@ -29,6 +30,16 @@ public class ToolsTests
     }
 
     public class ChildFm : Form { }
+
+    [Fact]
+    public void CrossedRectanglesOverlap()
+    {
+        var overlap = typeof(ExCtls).Assembly.GetType("TorsaRen.Develop.Sample.ExDrawing2").GetMethod("Overlap");
+        Func<Rectangle, Rectangle, bool> test = (a, b) => (bool)overlap.Invoke(null, new object[] { a, b });
+        Assert.True(test(new Rectangle(0, 10, 30, 10), new Rectangle(10, 0, 10, 30)));
+        Assert.True(test(new Rectangle(10, 0, 10, 30), new Rectangle(0, 10, 30, 10)));
+        Assert.False(test(new Rectangle(0, 0, 10, 10), new Rectangle(20, 0, 10, 30)));
+    }
 
     [Fact]
     public void MdiChildIsOpenedOnceAndControlsAreWalked()

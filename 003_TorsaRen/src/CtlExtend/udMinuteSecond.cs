@@ -148,13 +148,13 @@ namespace TorsaRen.CtlExtend
         /// Assigned values are cut to whole seconds, and the getter rebuilds from the boxes. 90500
         /// sets 1 min 30 s, then reads back as 90000. A minute part above 60 makes NumericUpDown
         /// throw ArgumentOutOfRangeException. ValueChanged is raised even when the value is
-        /// unchanged.
+        /// unchanged, and the boxes are set again when the user has changed them since.
         /// </summary>
         public long Milliseconds
         {
             set
             {
-                if (milliseconds != value)
+                if (milliseconds != value || Modified)
                 {
                     milliseconds = value;
                     value /= 1000;
@@ -198,13 +198,14 @@ namespace TorsaRen.CtlExtend
         }
 
         /// <summary>
-        /// True once the boxes no longer match the last value assigned through Milliseconds.
+        /// True once the boxes no longer match the last value assigned through Milliseconds, taken
+        /// in whole seconds as the boxes hold it.
         /// </summary>
         public bool Modified
         {
             get
             {
-                return milliseconds != Milliseconds;
+                return milliseconds / 1000 * 1000 != Milliseconds;
             }
         }
 
@@ -243,9 +244,15 @@ namespace TorsaRen.CtlExtend
             }
             else if(udSecond.Value==-1)
             {
-                // -1 borrows a minute, so 3:00 down becomes 2:59.
-                this.udMinute.Value--;
-                udSecond.Value=59;
+                // -1 borrows a minute, so 3:00 down becomes 2:59. With no minute to borrow it
+                // stays at the shortest duration, 0:01.
+                if(this.udMinute.Value==this.udMinute.Minimum)
+                    udSecond.Value=1;
+                else
+                {
+                    this.udMinute.Value--;
+                    udSecond.Value=59;
+                }
             }
 
             OnValueChanged(this, new EventArgs());

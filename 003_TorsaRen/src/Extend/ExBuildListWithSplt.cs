@@ -45,11 +45,11 @@ namespace TorsaRen.Extend
         /// </summary>
         public IList<T> StrToList(string value)
         {
-            // Null maps to null, but "" becomes a one-element list holding Decode(""), so an empty
-            // list does not round-trip to an empty list.
+            // Null maps to null, and "", which is what an empty list gives, to an empty list.
             if (value == null) return null;
 
             IList<T> result = new List<T>();
+            if (value.Length == 0) return result;
             // Split keeps empty entries, so "a,,b" yields three elements.
             string[] items = value.Split(Spliter);
             for (int i = 0; i < items.Length; i++)

@@ -77,8 +77,11 @@ namespace TorsaRen.Extend
             foreach (PropertyInfo pi in 
                 typeS.GetProperties(BindingFlags.Instance | BindingFlags.Public))
             {
-                // GetProperty by name alone throws AmbiguousMatchException if the target type has
-                // an ambiguous match for that name, such as overloaded indexers.
+                // Indexers need index arguments, so they are not mapped. GetProperty by name alone
+                // throws AmbiguousMatchException if the target type has an ambiguous match for
+                // that name, such as overloaded indexers.
+                if (pi.GetIndexParameters().Length > 0)
+                    continue;
                 PropertyInfo piT = typeT.GetProperty(pi.Name);
                 if (piT == null)
                     continue;
@@ -110,8 +113,9 @@ namespace TorsaRen.Extend
             {
                 object value = pm.PropertyS.GetValue(s, null);
                 // Values are copied by reference; reference-typed properties end up shared between
-                // source and target.
-                pm.PropertyT.SetValue(t, value, null);
+                // source and target. A target property without a setter is only compared.
+                if (pm.PropertyT.CanWrite)
+                    pm.PropertyT.SetValue(t, value, null);
             }
         }
 

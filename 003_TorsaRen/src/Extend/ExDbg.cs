@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using TorsaRen.CtlExtend;
 using System.Windows.Forms;
@@ -199,14 +200,23 @@ namespace TorsaRen.Extend
                 //跳过system的进程
                 if (p.Id != 0 && p.Id != 4)
                 {
-                    // The main-module row carries Id and leaves ParentId at 0. Each other module
-                    // row carries the process Id as ParentId.
-                    r.Add(new ProcessesInfo { Id = p.Id, Name = p.MainModule.ModuleName, FileName = p.MainModule.FileName });
-
-                    foreach (ProcessModule pModulo in p.Modules)
+                    // A process whose modules this user may not read is skipped too.
+                    try
                     {
-                        if (pModulo != p.MainModule)
-                            r.Add(new ProcessesInfo { ParentId = p.Id, Name = pModulo.ModuleName, FileName = pModulo.FileName });
+                        // The main-module row carries Id and leaves ParentId at 0. Each other module
+                        // row carries the process Id as ParentId.
+                        r.Add(new ProcessesInfo { Id = p.Id, Name = p.MainModule.ModuleName, FileName = p.MainModule.FileName });
+
+                        // MainModule may be a new object on each call, so the main module is known
+                        // by its base address.
+                        foreach (ProcessModule pModulo in p.Modules)
+                        {
+                            if (pModulo.BaseAddress != p.MainModule.BaseAddress)
+                                r.Add(new ProcessesInfo { ParentId = p.Id, Name = pModulo.ModuleName, FileName = pModulo.FileName });
+                        }
+                    }
+                    catch (Win32Exception)
+                    {
                     }
                 }
             }

@@ -183,8 +183,8 @@ namespace TorsaRen.Extend
         {
             String Ret = SafeSubstring(S, 0, Len);
             // The remainder starts right after what was returned, so "abcdef" with Len 4 returns
-            // "abcd" and leaves "ef".
-            S = SafeSubstring(S, Ret.Length, S.Length);
+            // "abcd" and leaves "ef". A null S is taken as "", as SafeSubstring takes it.
+            S = SafeSubstring(S, Ret.Length, (S ?? "").Length);
             return Ret;
         }
 

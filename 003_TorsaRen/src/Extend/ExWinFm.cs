@@ -98,7 +98,7 @@ namespace TorsaRen.Extend
         {
             // Sends the UTF-16 code unit as a WM_CHAR only. No WM_KEYDOWN or WM_KEYUP is posted,
             // so KeyDown and KeyUp handlers do not fire.
-            KeyPress(ctl, (Keys)(short)value);
+            KeyPress(ctl, (Keys)value);
         }
 
         /// <summary>
@@ -276,6 +276,8 @@ namespace TorsaRen.Extend
             process.StartInfo.FileName = processName;
             process.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
             process.Start();
+            // Only the handle is let go; the started program runs on.
+            process.Dispose();
         }
         #endregion
     }

@@ -33,9 +33,9 @@ namespace TorsaRen.Develop.CommAttribute {
 				if (Depict == null) return;
 
 				this.value = value;
-				// While the control is hidden, the value is only stored. The Load handler applies
-				// it once the item controls exist.
-				if (this.Visible) SetValue();
+				// Before Load the value is only stored. The Load handler applies it once the item
+				// controls exist; after that it goes to them at once, shown or hidden.
+				if (Items.Count > 0) SetValue();
 			}
 		}
 
@@ -46,8 +46,8 @@ namespace TorsaRen.Develop.CommAttribute {
 			}
 
 			// Each value goes to the first item whose Depict.Id matches. A value with no matching
-			// item is dropped.
-			foreach (AttributeValue oV in value) {
+			// item is dropped. A null value leaves every item at its defaults.
+			if (value != null) foreach (AttributeValue oV in value) {
 				for (int I = 0; I < R.Length; I++) {
 					if (Items[I].Depict.Id == oV.AttributeId) {
 						R[I].Add(oV);

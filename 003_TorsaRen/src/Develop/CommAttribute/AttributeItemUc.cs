@@ -79,9 +79,10 @@ namespace TorsaRen.Develop.CommAttribute
                     }
                 }
 
-                // Free text counts only when the box is shown (AllowAppend) and is not blank after
-                // trimming. It is added as its own entry carrying Append instead of an item.
-                if (OtherTb.Visible && !string.IsNullOrEmpty(OtherTb.Text.Trim()))
+                // Free text counts only when the box is offered (AllowAppend), shown or hidden, and
+                // is not blank after trimming. It is added as its own entry carrying Append instead
+                // of an item.
+                if (Depict.AllowAppend && !string.IsNullOrEmpty(OtherTb.Text.Trim()))
                 {
                     AttributeValue pValue = new AttributeValue();
                     pValue.AttributeId = Depict.Id;

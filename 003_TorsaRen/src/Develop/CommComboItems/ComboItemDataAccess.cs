@@ -41,7 +41,8 @@ namespace TorsaRen.Develop.CommComboItems {
 		}
 
 		public IList<ComboItem> Query(string module, IList<WhereAtom> where) {
-			if (where == null) where = new List<WhereAtom>();
+			// The module condition goes on a copy, so the caller's list stays as it was.
+			where = where == null ? new List<WhereAtom>() : new List<WhereAtom>(where);
 			where.Add(new WhereAtomString("Module", module));
 			return ORM.Query(where);
 		}

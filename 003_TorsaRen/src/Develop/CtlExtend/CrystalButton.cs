@@ -20,6 +20,35 @@ namespace TorsaRen.Develop.CtlExtend
             InitializeComponent();
         }
 
+        // The mouse sets the look, and each change paints the button again.
+        protected override void OnMouseEnter(System.EventArgs e)
+        {
+            mouseAction = TorsaRen.CtlExtend.ExButton.MouseActionType.Hover;
+            this.Invalidate();
+            base.OnMouseEnter(e);
+        }
+
+        protected override void OnMouseLeave(System.EventArgs e)
+        {
+            mouseAction = TorsaRen.CtlExtend.ExButton.MouseActionType.None;
+            this.Invalidate();
+            base.OnMouseLeave(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            mouseAction = TorsaRen.CtlExtend.ExButton.MouseActionType.Click;
+            this.Invalidate();
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            mouseAction = TorsaRen.CtlExtend.ExButton.MouseActionType.Hover;
+            this.Invalidate();
+            base.OnMouseUp(e);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
@@ -95,6 +124,19 @@ namespace TorsaRen.Develop.CtlExtend
             Pen p = new Pen(this.ForeColor, 1);
             g.DrawPath(p, strPath);
             g1.DrawPath(p, strPath);
+
+            // Every drawing object holds a GDI handle, so each paint lets its own go.
+            p.Dispose();
+            strFormat.Dispose();
+            strPath.Dispose();
+            g1.Dispose();
+            bmp.Dispose();
+            bBrush.Dispose();
+            btnPath.Dispose();
+            pgBrush.Dispose();
+            shadowPath.Dispose();
+            lBrush.Dispose();
+            path.Dispose();
         }
 
         /// <summary>

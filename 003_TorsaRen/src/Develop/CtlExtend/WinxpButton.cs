@@ -72,7 +72,7 @@ namespace TorsaRen.Develop.CtlExtend
         {
             // The clip area is first filled with the parent's back colour so the cut corners of
             // the border show the parent.
-            e.Graphics.FillRectangle(new SolidBrush(this.Parent.BackColor),e.ClipRectangle);               
+            using (SolidBrush b = new SolidBrush(this.Parent.BackColor)) e.Graphics.FillRectangle(b, e.ClipRectangle);
             // Priority: disabled, then pressed, then hovered, then focused, then normal; only the
             // first match is drawn.
             if (!Enabled) drawdisablebutton(e.Graphics);
@@ -91,21 +91,24 @@ namespace TorsaRen.Develop.CtlExtend
         {
             my_mousedown = false;
             // Mouse up, enter and leave paint at once on a new Graphics over the whole client area
-            // rather than waiting for Invalidate.
+            // rather than waiting for Invalidate, and let that Graphics go after.
             PaintEventArgs pe = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             this.OnPaint(pe);
+            pe.Graphics.Dispose();
         }
         private void my_onmouseenter(object sender,EventArgs e)
         {
             my_mousehover = true;
             PaintEventArgs pe = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             this.OnPaint(pe);
+            pe.Graphics.Dispose();
         }
         private void my_onmouseleave(object sender, EventArgs e)
         {
             my_mousehover = false;
             PaintEventArgs pe = new PaintEventArgs(this.CreateGraphics(), this.ClientRectangle);
             this.OnPaint(pe);
+            pe.Graphics.Dispose();
         }
         /// <summary>
         /// state: 1 normal, 2 hover, 3 pressed, 4 disabled, 5 focused; each draws a 2-pixel inner
@@ -121,6 +124,7 @@ namespace TorsaRen.Develop.CtlExtend
                 g.DrawLine(p, 1, 1, Width - 2, 1);
                 g.DrawLine(p, Width - 1, 2, Width - 1, Height - 2);
                 g.DrawLine(p, 2, Height - 1, Width - 2, Height - 1);
+                p.Dispose();
             }
             else if(state==2)//MouseHover
             {
@@ -129,6 +133,7 @@ namespace TorsaRen.Develop.CtlExtend
                 g.DrawLine(p, 1, 1, Width - 2, 1);
                 g.DrawLine(p, Width - 1, 2, Width - 1, Height - 2);
                 g.DrawLine(p, 2, Height - 1, Width - 2, Height - 1);
+                p.Dispose();
             }
             else if (state == 3)//MouseDown
             {
@@ -137,6 +142,7 @@ namespace TorsaRen.Develop.CtlExtend
                 g.DrawLine(p, 1, 1, Width - 2, 1);
                 g.DrawLine(p, Width - 1, 2, Width - 1, Height - 2);
                 g.DrawLine(p, 2, Height - 1, Width - 2, Height - 1);
+                p.Dispose();
             }
             else if (state == 4)//disable
             {
@@ -145,6 +151,7 @@ namespace TorsaRen.Develop.CtlExtend
                 g.DrawLine(p, 1, 1, Width - 2, 1);
                 g.DrawLine(p, Width - 1, 2, Width - 1, Height - 2);
                 g.DrawLine(p, 2, Height - 1, Width - 2, Height - 1);
+                p.Dispose();
             }
             else if (state == 5)//containfocus
             {
@@ -153,6 +160,7 @@ namespace TorsaRen.Develop.CtlExtend
                 g.DrawLine(p, 1, 1, Width - 2, 1);
                 g.DrawLine(p, Width - 1, 2, Width - 1, Height - 2);
                 g.DrawLine(p, 2, Height - 1, Width - 2, Height - 1);
+                p.Dispose();
             }
             // The outer frame is grey when disabled and black otherwise, with short diagonals at
             // each corner. On a 75x23 button the top edge runs from x 2 to 72.
@@ -167,6 +175,7 @@ namespace TorsaRen.Develop.CtlExtend
                 g.DrawLine(p, 0, Height - 3, 2, Height - 1);
                 g.DrawLine(p, Width - 3, 0, Width - 1, 2);
                 g.DrawLine(p, Width - 3, Height - 1, Width - 1, Height - 3);
+                p.Dispose();
             }
             else
             {
@@ -209,7 +218,7 @@ namespace TorsaRen.Develop.CtlExtend
         {
             // The fill leaves a 3-pixel margin for the frames: a 75x23 button fills 69x17 starting
             // at (3,3).
-            g.FillRectangle(new SolidBrush(c), 3, 3, Width-6, Height-6);
+            using (SolidBrush b = new SolidBrush(c)) g.FillRectangle(b, 3, 3, Width-6, Height-6);
         }
         private void writetext(Graphics g)
         {
@@ -225,6 +234,7 @@ namespace TorsaRen.Develop.CtlExtend
                 g.DrawString(this.Text, this.Font, Brushes.Black, x, y);
                 SolidBrush sb = new SolidBrush(m_textcolor);
                 g.DrawString(this.Text, this.Font, sb, x, y);
+                sb.Dispose();
             }
             else g.DrawString(this.Text, this.Font, Brushes.Gray, x, y);
         }

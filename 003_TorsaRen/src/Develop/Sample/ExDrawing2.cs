@@ -33,7 +33,8 @@ namespace TorsaRen.Develop.Sample
         /// <returns></returns>
         public static bool Overlap(Rectangle RectA, Rectangle RectB)
         {
-            // Each corner of one rectangle is tested against the other, in both directions;
+            // Each corner of one rectangle is tested against the other, in both directions, and
+            // last the cross, where each spans the other one way and no corner lies inside;
             // rectangles that only touch along an edge or at a corner count as overlapping.
             return
              (
@@ -52,6 +53,10 @@ namespace TorsaRen.Develop.Sample
                 Comprisal(RectB, new Point(RectA.Right, RectA.Bottom))
                 ||
                 Comprisal(RectB, new Point(RectA.Left, RectA.Bottom))
+                ||
+                (RectA.Left <= RectB.Left && RectB.Right <= RectA.Right && RectB.Top <= RectA.Top && RectA.Bottom <= RectB.Bottom)
+                ||
+                (RectB.Left <= RectA.Left && RectA.Right <= RectB.Right && RectA.Top <= RectB.Top && RectB.Bottom <= RectA.Bottom)
              );
         }
 

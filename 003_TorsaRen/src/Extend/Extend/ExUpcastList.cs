@@ -121,9 +121,8 @@ namespace TorsaRen.Extend.Extend
         public int Add(object value)
         {
             Items.Add(value.To<C>());
-            // Reports the index of the first equal item. With a duplicate, that is the earlier
-            // item's index rather than the appended position.
-            return IndexOf(value);
+            // Reports the appended position, even when an equal item comes earlier.
+            return Items.Count - 1;
         }
 
         public bool Contains(object value)
@@ -141,7 +140,7 @@ namespace TorsaRen.Extend.Extend
             Items.Insert(index, value.To<C>());
         }
 
-        public bool IsFixedSize { get { return true; } }
+        public bool IsFixedSize { get { return false; } }
 
         public void Remove(object value)
         {

@@ -121,12 +121,11 @@ namespace TorsaRen.Extend.Extend
         #region IEnumerable 成员
 
         /// <summary>
-        /// The non-generic enumerator yields the raw S items, not converted T values, unlike the
-        /// generic one.
+        /// The non-generic enumerator yields the same converted T values as the generic one.
         /// </summary>
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return Items.GetEnumerator();
+            return GetEnumerator();
         }
 
         #endregion
@@ -134,13 +133,12 @@ namespace TorsaRen.Extend.Extend
         #region IList 成员
 
         /// <summary>
-        /// The returned index comes from a fresh lookup, so with equal items it can be an earlier
-        /// position than the one just appended.
+        /// Returns the position just appended, even when an equal item comes earlier.
         /// </summary>
         public int Add(object value)
         {
             Items.Add(Ex.To<S>(value));
-            return IndexOf(value);
+            return Items.Count - 1;
         }
 
         public bool Contains(object value)
@@ -159,12 +157,11 @@ namespace TorsaRen.Extend.Extend
         }
 
         /// <summary>
-        /// This reports true even though Add, Insert and Remove change the size of the wrapped
-        /// list.
+        /// False, since Add, Insert and Remove change the size of the wrapped list.
         /// </summary>
         public bool IsFixedSize
         {
-            get { return true; }
+            get { return false; }
         }
 
         public void Remove(object value)
@@ -176,9 +173,8 @@ namespace TorsaRen.Extend.Extend
         {
             get
             {
-                // The non-generic indexer returns the raw S item, while the generic one returns a
-                // converted T.
-                return Items[index];
+                // The non-generic indexer returns the converted T, as the generic one does.
+                return this[index];
             }
             set
             {

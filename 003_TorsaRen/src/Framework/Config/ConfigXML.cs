@@ -14,7 +14,8 @@ namespace TorsaRen.Framework.Config
         const string cConfigVersion = "1.0.0.0";
         /// <summary>
         /// Prefix on every section and key element name, because XML names cannot start with a
-        /// digit, which hex-encoded names often do.
+        /// digit, which hex-encoded names often do. Any other character that an XML name cannot
+        /// hold, such as a space, is escaped by XmlConvert.EncodeLocalName.
         /// </summary>
         const string cKeyHead = "C_";
         private string FileName;
@@ -61,13 +62,14 @@ namespace TorsaRen.Framework.Config
                 section = value;
                 //然后查找，对于目的节前缀增加C_避免启始字符不是字符
                 EncodeSection = Encode ? section.GetHexStr() : section;
-                XmlNodeList xmlNodeList = xmlRoot.GetElementsByTagName(cKeyHead + EncodeSection);
+                // Sections are the root's own children; a key deeper down may bear the same name.
+                XmlNodeList xmlNodeList = xmlRoot.SelectNodes(XmlConvert.EncodeLocalName(cKeyHead + EncodeSection));
                 if (xmlNodeList.Count > 0)
                     xmlSection = xmlNodeList[0] as XmlElement;
                 else
                 {
                     //添加节，保存
-                    xmlSection = xmlDoc.CreateElement(cKeyHead + EncodeSection);
+                    xmlSection = xmlDoc.CreateElement(XmlConvert.EncodeLocalName(cKeyHead + EncodeSection));
                     xmlRoot.AppendChild(xmlSection);
                     xmlDoc.Save(FileName);
                 }
@@ -115,7 +117,7 @@ namespace TorsaRen.Framework.Config
             Key = cConfig.ArrangeKey(Key);
             if (Encode) Key = Key.GetHexStr();
 
-            XmlNodeList xmlNodeList = xmlSection.GetElementsByTagName(cKeyHead + Key);
+            XmlNodeList xmlNodeList = xmlSection.GetElementsByTagName(XmlConvert.EncodeLocalName(cKeyHead + Key));
             if (xmlNodeList.Count > 0)
             {
                 string t = (xmlNodeList[0] as XmlElement).GetAttribute("value");
@@ -139,7 +141,7 @@ namespace TorsaRen.Framework.Config
                 Key = Key.GetHexStr();
                 Value = Value.GetHexStr();
             }
-            XmlNodeList xmlNodeList = xmlSection.GetElementsByTagName(cKeyHead + Key);
+            XmlNodeList xmlNodeList = xmlSection.GetElementsByTagName(XmlConvert.EncodeLocalName(cKeyHead + Key));
             //先查找是否存在相关项
             XmlElement xe = null;
             // The file is saved only when an item is added or its value changes, so writing back
@@ -149,7 +151,7 @@ namespace TorsaRen.Framework.Config
             if (xe == null)
             {
                 //不存在，则添加
-                xe = xmlDoc.CreateElement(cKeyHead + Key);
+                xe = xmlDoc.CreateElement(XmlConvert.EncodeLocalName(cKeyHead + Key));
                 xe.SetAttribute("value", Value);
                 xmlSection.AppendChild(xe);
                 xmlDoc.Save(FileName);

@@ -27,8 +27,8 @@ namespace TorsaRen.Framework.Config
         {
             if (Value == null) Value = "";
 
-            // Values longer than 4000 characters are refused because ReadValue only reads into a
-            // 4000-character buffer. A null value is written as an empty string.
+            // Values longer than 4000 characters are refused because ReadValue reads at most 4000.
+            // A null value is written as an empty string.
             if (Value.Length > 4000)
                 return false;
 
@@ -41,9 +41,10 @@ namespace TorsaRen.Framework.Config
         //读INI文件
         public string ReadValue(string Section, string Key)
         {
-            StringBuilder temp = new StringBuilder(4000);
+            // One place more than the longest value, for the terminating null.
+            StringBuilder temp = new StringBuilder(4001);
             // A missing section or key gives the empty default.
-            int i = GetPrivateProfileString(Section, Key, "", temp, 4000, FileName);
+            int i = GetPrivateProfileString(Section, Key, "", temp, 4001, FileName);
             return temp.ToString();
 
         }

@@ -51,10 +51,15 @@ namespace TorsaRen.Framework.Distributed
         }
 
         /// <summary>
-        /// Cache holds converters in pairs, each forward entry followed by its reverse, so looking
-        /// up either direction finds a ready converter.
+        /// Cache holds each converter together with its reverse, so looking up either direction
+        /// finds a ready converter.
         /// </summary>
         private IList<ClassConverter> ConverterBuf = new List<ClassConverter>();
+
+        /// <summary>
+        /// GetConverter calls under way; the reverses are made when the outermost one ends.
+        /// </summary>
+        private int Building;
 
         /// <summary>
         /// 加入转换缓冲，会转换ClassConverter的S为T，T为S反方向的转换
@@ -62,13 +67,12 @@ namespace TorsaRen.Framework.Distributed
         /// <param name="converter"></param>
         private void AddConverterToBuf(ClassConverter converter)
         {
-            // Checks only the forward direction; the reverse was added together with it, so it
-            // needs no separate check.
-            if (GetConverterFromBuf(converter.TypeS, converter.TypeT) != null) return;              //检测缓冲是否存在，如果存在就不再进行加入
-            ConverterBuf.Add(converter);                                                            //加入转换描述类
-            // Nested converters are reversed by making new copies, so the reverse nested
-            // converters are not the same objects as those already cached.
-            ConverterBuf.Add(OverturnClassConverter(converter));                                    //加入反方向的转换描述类
+            // GetConverter has cached the forward converter already; a reverse cached before is
+            // kept.
+            if (GetConverterFromBuf(converter.TypeT, converter.TypeS) != null) return;              //检测缓冲是否存在，如果存在就不再进行加入
+            // OverturnClassConverter caches the reverse, and the reverses of the nested
+            // converters, itself.
+            OverturnClassConverter(converter);                                                      //加入反方向的转换描述类
         }
 
         /// <summary>
@@ -111,11 +115,18 @@ namespace TorsaRen.Framework.Distributed
         /// <returns></returns>
         private ClassConverter OverturnClassConverter(ClassConverter value)
         {
-            ClassConverter converter = new ClassConverter();
+            // A reverse cached already, or one being built further up, is reused, so types that
+            // refer to each other end.
+            ClassConverter converter = GetConverterFromBuf(value.TypeT, value.TypeS);
+            if (converter != null) return converter;
+            converter = new ClassConverter();
             converter.TypeS = value.TypeT;
             converter.TypeT = value.TypeS;
+            ConverterBuf.Add(converter);
             foreach (PropertyMap item in value.PropertyMaps)
             {
+                // The reverse writes into the old source property, which needs a setter.
+                if (!item.PropertyS.CanWrite) continue;
                 PropertyMap pm = new PropertyMap();
                 pm.IsCollections = item.IsCollections;
                 pm.CanDirectSetValue = item.CanDirectSetValue;
@@ -162,20 +173,25 @@ namespace TorsaRen.Framework.Distributed
             converter = new ClassConverter();                                                   //初始化转换描述类
             converter.TypeS = typeS;
             converter.TypeT = typeT;
+            // The converter is cached before its property maps are built, so class types that
+            // refer to each other, directly or in a cycle, find it instead of recursing.
+            ConverterBuf.Add(converter);
+            Building++;
 
-            // Properties are matched by name only; a name missing on the target type is skipped.
+            // Properties are matched by name only; a name missing on the target type, or one
+            // without a setter there, is skipped.
             foreach (PropertyInfo piS in typeS.GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
                 PropertyInfo piT = typeT.GetProperty(piS.Name);
-                if (piT == null) continue;                                                      //类型T不存在相应属性，继续分析
+                if (piT == null || !piT.CanWrite) continue;                                     //类型T不存在相应属性，继续分析
 
                 PropertyMap pm = GetPropertyMap(piS, piT);                                      //获取属性关系描述类
                 if (pm != null) converter.PropertyMaps.Add(pm);                                 //只有存在属性描述关系才会加入转换列表
             }
 
-            // The converter is cached only after its property maps are built, so class types that
-            // refer to each other, directly or in a cycle, keep recursing without end.
-            AddConverterToBuf(converter);
+            // The reverses wait for the outermost converter, when every nested one has all its
+            // maps.
+            if (--Building == 0) AddConverterToBuf(converter);
 
             return converter;
         }
@@ -196,7 +212,7 @@ namespace TorsaRen.Framework.Distributed
             bool isCollectionsS, isCollectionsT;
 
             // Two enum properties count as directly assignable even when they are different enum
-            // types.
+            // types; CopyProperty then carries the value over by its name.
             if (piS.PropertyType == piT.PropertyType || (piS.PropertyType.IsEnum && piT.PropertyType.IsEnum))           //属性是相同类型（一旦为相同类型就可以直接赋值）
             {
                 pm.CanDirectSetValue = true;                                                        //直接赋值
@@ -242,7 +258,7 @@ namespace TorsaRen.Framework.Distributed
                 if (value == null) continue;                                                    //值为空，不进行属性复制
                 if (pm.IsCollections) { }
                 else if (pm.CanDirectSetValue)
-                    pm.PropertyT.SetValue(t, value, null);
+                    pm.PropertyT.SetValue(t, pm.PropertyT.PropertyType.IsEnum ? Enum.Parse(pm.PropertyT.PropertyType, value.ToString()) : value, null);
                 else if (pm.Converter != null)
                     pm.PropertyT.SetValue(t, ConvertObject(value, pm.Converter), null);
             }

@@ -68,7 +68,11 @@ namespace TorsaRen.Framework.GridBind
         /// </summary>
         public ColumnCfgMng Clone()
         {
-            return this.MemberwiseClone() as ColumnCfgMng;
+            // A list of its own, since a memberwise copy would share the item array with this one.
+            ColumnCfgMng result = new ColumnCfgMng();
+            result.Frozen = Frozen;
+            result.AddRange(this);
+            return result;
         }
     }
 }

@@ -71,6 +71,7 @@ namespace TorsaRen.Framework.GridBind
             {
                 SetDisplayCfg(frm.Value);
             }
+            frm.Dispose();
         }
 
         private void gmSave_Click(object sender, EventArgs e)

@@ -438,6 +438,10 @@ namespace TorsaRen.Framework.GridBind
                     }
                 }
             }
+            // Any other error, such as a value the column cannot take, is shown to the user, since
+            // this handler keeps the grid from showing it.
+            else
+                ExUI.showErrInfo(e.Exception.Message);
         }
 
         private String GetColumnsText()

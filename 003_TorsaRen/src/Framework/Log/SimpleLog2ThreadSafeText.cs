@@ -81,6 +81,8 @@ namespace TorsaRen.Framework.Log
         }
         public void WriteInfo(string message)
         {
+            // IgnoreInfo drops info messages only.
+            if (IgnoreInfo) return;
             lock (LockObj)
             {
                 Log.WriteInfo(message);
@@ -139,6 +141,8 @@ namespace TorsaRen.Framework.Log
 				timer.Stop();
                 Log.End();
             }
+            // Once ended, the process no longer needs to hold this log until it exits.
+            AppDomain.CurrentDomain.ProcessExit -= new EventHandler(ProcessExit);
         }
         #endregion
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Reflection;
 
 using TorsaRen.DB;
@@ -272,10 +273,10 @@ namespace TorsaRen.Framework.ORM
 
         protected string BuildStringWhere(WhereAtomString where, string identity, IList<DbParameter> paras)
         {
-            // The parameter name comes from the column identity with '.' replaced by '_'. For
-            // example, "a0.Name" gives "@a0_Name". Two enabled conditions bound to the same column
-            // therefore add two parameters with the same name.
-            string id = "@" + identity.Replace(".", "_");
+            // The parameter name comes from the column identity with '.' replaced by '_', then the
+            // count of parameters so far. For example, "a0.Name" with none before gives
+            // "@a0_Name0", so two conditions bound to the same column get two names.
+            string id = "@" + identity.Replace(".", "_") + paras.Count;
             switch (where.Compare)
             {
                 case eStringCompare.Equal:
@@ -303,44 +304,45 @@ namespace TorsaRen.Framework.ORM
 
         protected string BuildDateWhere(WhereAtomDate where, string identity, IList<DbParameter> paras)
         {
-            string id = "@" + identity.Replace(".", "_");
+            string id = "@" + identity.Replace(".", "_") + paras.Count;
 
             switch (where.CompareKind)
             {
-                // Today and Yesterday compare for equality with midnight, so they only match
-                // values stored without a time part.
+                // Every kind is a range of whole days: two parameters, suffixed Low and Top, from
+                // the first day's midnight up to, not including, midnight after the last day, so
+                // values with a time of day on the last day match too.
                 case eTimeCompareKind.Today:
-                    paras.Add(NewParameter(id, DateTime.Now.Date));
-                    return identity + " = " + id;
+                    paras.Add(NewParameter(id + "Low", DateTime.Now.Date));
+                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.AddDays(1)));
+                    return identity + " >= " + id + "Low and " + identity + " < " + id + "Top";
                 case eTimeCompareKind.Yesterday:
-                    paras.Add(NewParameter(id, DateTime.Now.Date.AddDays(-1)));
-                    return identity + " = " + id;
+                    paras.Add(NewParameter(id + "Low", DateTime.Now.Date.AddDays(-1)));
+                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date));
+                    return identity + " >= " + id + "Low and " + identity + " < " + id + "Top";
                 case eTimeCompareKind.ThisWeek:
-                    // Range kinds add two parameters, suffixed Low and Top, with both ends
-                    // inclusive.
                     paras.Add(NewParameter(id + "Low", DateTime.Now.Date.getFirstDateOfWeek()));
-                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.getLastDateOfWeek()));
-                    return identity + " >= " + id + "Low and " + identity + " <= " + id + "Top";
+                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.getLastDateOfWeek().AddDays(1)));
+                    return identity + " >= " + id + "Low and " + identity + " < " + id + "Top";
                 case eTimeCompareKind.LastWeek:
                     paras.Add(NewParameter(id + "Low", DateTime.Now.Date.AddDays(-7).getFirstDateOfWeek()));
-                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.AddDays(-7).getLastDateOfWeek()));
-                    return identity + " >= " + id + "Low and " + identity + " <= " + id + "Top";
+                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.AddDays(-7).getLastDateOfWeek().AddDays(1)));
+                    return identity + " >= " + id + "Low and " + identity + " < " + id + "Top";
                 case eTimeCompareKind.ThisMonth:
                     paras.Add(NewParameter(id + "Low", DateTime.Now.Date.getFirstDateOfMonth()));
-                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.getLastDateOfMonth()));
-                    return identity + " >= " + id + "Low and " + identity + " <= " + id + "Top";
+                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.getLastDateOfMonth().AddDays(1)));
+                    return identity + " >= " + id + "Low and " + identity + " < " + id + "Top";
                 case eTimeCompareKind.LastMonth:
                     paras.Add(NewParameter(id + "Low", DateTime.Now.Date.AddMonths(-1).getFirstDateOfMonth()));
-                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.AddMonths(-1).getLastDateOfMonth()));
-                    return identity + " >= " + id + "Low and " + identity + " <= " + id + "Top";
+                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.AddMonths(-1).getLastDateOfMonth().AddDays(1)));
+                    return identity + " >= " + id + "Low and " + identity + " < " + id + "Top";
                 case eTimeCompareKind.ThisYear:
                     paras.Add(NewParameter(id + "Low", DateTime.Now.Date.getFirstDateOfYear()));
-                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.getLastDateOfYear()));
-                    return identity + " >= " + id + "Low and " + identity + " <= " + id + "Top";
+                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.getLastDateOfYear().AddDays(1)));
+                    return identity + " >= " + id + "Low and " + identity + " < " + id + "Top";
                 case eTimeCompareKind.LastYear:
                     paras.Add(NewParameter(id + "Low", DateTime.Now.Date.AddYears(-1).getFirstDateOfYear()));
-                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.AddYears(-1).getLastDateOfYear()));
-                    return identity + " >= " + id + "Low and " + identity + " <= " + id + "Top";
+                    paras.Add(NewParameter(id + "Top", DateTime.Now.Date.AddYears(-1).getLastDateOfYear().AddDays(1)));
+                    return identity + " >= " + id + "Low and " + identity + " < " + id + "Top";
 
                 default:
                     switch (where.Compare)
@@ -402,18 +404,18 @@ namespace TorsaRen.Framework.ORM
             switch (where.Compare)
             {
                 case eValueCompare.Equal:
-                    // The decimal is formatted with the current culture's ToString. A culture that
-                    // uses a comma as the decimal separator would produce invalid SQL.
-                    return identity + " = " + where.CompareValueLow;
+                    // The decimal is written with the invariant culture's point, whatever the
+                    // current culture's decimal separator is.
+                    return identity + " = " + where.CompareValueLow.ToString(CultureInfo.InvariantCulture);
                 case eValueCompare.UnEqual:
-                    return identity + " <> " + where.CompareValueLow;
+                    return identity + " <> " + where.CompareValueLow.ToString(CultureInfo.InvariantCulture);
                 case eValueCompare.StartsWith:
-                    return identity + " >" + (where.IncludeLow ? "= " : " ") + where.CompareValueLow;
+                    return identity + " >" + (where.IncludeLow ? "= " : " ") + where.CompareValueLow.ToString(CultureInfo.InvariantCulture);
                 case eValueCompare.EndsWith:
-                    return identity + " <" + (where.IncludeLow ? "= " : " ") + where.CompareValueLow;
+                    return identity + " <" + (where.IncludeLow ? "= " : " ") + where.CompareValueLow.ToString(CultureInfo.InvariantCulture);
                 case eValueCompare.Contains:
-                    return identity + " >" + (where.IncludeLow ? "= " : " ") + where.CompareValueLow + " and "
-                        + identity + " <" + (where.IncludeTop ? "= " : " ") + where.CompareValueTop;
+                    return identity + " >" + (where.IncludeLow ? "= " : " ") + where.CompareValueLow.ToString(CultureInfo.InvariantCulture) + " and "
+                        + identity + " <" + (where.IncludeTop ? "= " : " ") + where.CompareValueTop.ToString(CultureInfo.InvariantCulture);
                 default:
                     throw new Exception("程序错误，未知的比较符： " + where.Compare);
             }
@@ -434,7 +436,7 @@ namespace TorsaRen.Framework.ORM
 
         protected string BuildGuidCodeWhere(WhereAtomGuidCode where, string identity, IList<DbParameter> paras)
         {
-            string id = "@" + identity.Replace(".", "_");
+            string id = "@" + identity.Replace(".", "_") + paras.Count;
 
             switch (where.Compare)
             {
@@ -451,7 +453,7 @@ namespace TorsaRen.Framework.ORM
 
         protected string BuildIntCodeWhere(WhereAtomIntCode where, string identity, IList<DbParameter> paras)
         {
-            string id = "@" + identity.Replace(".", "_");
+            string id = "@" + identity.Replace(".", "_") + paras.Count;
 
             switch (where.Compare)
             {
@@ -468,7 +470,7 @@ namespace TorsaRen.Framework.ORM
 
         protected string BuildStringCodeWhere(WhereAtomStringCode where, string identity, IList<DbParameter> paras)
         {
-            string id = "@" + identity.Replace(".", "_");
+            string id = "@" + identity.Replace(".", "_") + paras.Count;
 
             switch (where.Compare)
             {
@@ -485,7 +487,7 @@ namespace TorsaRen.Framework.ORM
 
         protected string BuildTreeCodeWhere(WhereAtomTreeCode where, string identity, IList<DbParameter> paras)
         {
-            string id = "@" + identity.Replace(".", "_");
+            string id = "@" + identity.Replace(".", "_") + paras.Count;
 
             switch (where.Compare)
             {

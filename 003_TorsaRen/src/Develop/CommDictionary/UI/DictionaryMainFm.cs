@@ -236,6 +236,7 @@ namespace TorsaRen.Develop.CommDictionary.UI
 			// not f.Value.
 			if (f.ShowDialog() == DialogResult.OK)
 				Bind.Add(DepictMng.Add(f.Value));
+			f.Dispose();
 		}
 
 		private void tsEdit_Click(object sender, EventArgs e)
@@ -251,6 +252,7 @@ namespace TorsaRen.Develop.CommDictionary.UI
 				// Reassigned after Update so the grid shows the edited value.
 				Bind.Current = f.Value;
 			}
+			f.Dispose();
 		}
 
 		private void tsDelete_Click(object sender, EventArgs e)
@@ -276,6 +278,7 @@ namespace TorsaRen.Develop.CommDictionary.UI
 				f.Config = Config;
 				f.NodeMng = DepictMng.GetNodeMng(v);
 				f.ShowDialog();
+				f.Dispose();
 			}
 			else
 				ExUI.showInfo("树结构维护待开发");
