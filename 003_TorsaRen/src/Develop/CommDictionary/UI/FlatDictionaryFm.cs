@@ -165,6 +165,7 @@ namespace TorsaRen.Develop.CommDictionary.UI
 			f.Config = Config;
 			if (f.ShowDialog() == DialogResult.OK)
 				Bind.Add(NodeMng.Add(f.Value));
+			f.Dispose();
 		}
 
 		private void tsEdit_Click(object sender, EventArgs e)
@@ -175,6 +176,7 @@ namespace TorsaRen.Develop.CommDictionary.UI
 			f.Value = Bind.Current;
 			if (f.ShowDialog() == DialogResult.OK)
 				Bind.Current = NodeMng.Update(f.Value);
+			f.Dispose();
 		}
 
 		private void tsDelete_Click(object sender, EventArgs e)
